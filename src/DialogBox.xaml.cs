@@ -11,8 +11,8 @@ namespace Brimeto.Ribbon.CommandFinder
     public partial class DialogBox : Window , ICMLView<CommandFinderModel>
 	{
 		/// <summary>
-		/// Only set by the OK path, and only when the model allows it; Enter closes without setting
-		/// it.
+		/// Only set by the OK path (the button or Enter), and only when the model allows it; Escape
+		/// closes without setting it.
 		/// </summary>
 		public bool ContinueExecution { get; set; } = false;
 
@@ -46,15 +46,14 @@ namespace Brimeto.Ribbon.CommandFinder
 		{
 			if(e.Key == Key.Enter)
 			{
-				IsClosing = true;
-				this.Close();
+				// Enter is marked handled and then goes through the same path as OK.
+				e.Handled = true;
+				Button_Click();
 			}
 			else if (e.Key == Key.Escape)
 			{
-				// Escape is marked handled and then goes through the same path as OK, so it may
-				// still set ContinueExecution.
-				e.Handled = true;
-				Button_Click();
+				IsClosing = true;
+				this.Close();
 			}
 		}
 

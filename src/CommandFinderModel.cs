@@ -163,11 +163,13 @@ namespace Brimeto.Ribbon.CommandFinder
 					}
 					catch (Autodesk.Revit.Exceptions.InvalidOperationException ex)
 					{
-						// Only this exact message is tolerated; any other invalid-operation error
-						// rethrows and aborts the transaction.
+						// This exact message is reported as a failure; any other invalid-operation
+						// error rethrows and aborts the transaction.
 						if (ex.Message == "Revit does not support more than one command are posted.")
 						{
-							// the command is still posted in this case, so it is not treated as a failure
+							// another command is already posted, so the chosen one is not
+							message = ex.Message;
+							return Result.Failed;
 						}
 						else
 						{

@@ -80,13 +80,13 @@ namespace Brimeto.Ribbon.Tests
 		}
 
 		[Fact]
-		public void Process_while_a_command_is_pending_keeps_the_first()
+		public void Process_while_a_command_is_pending_keeps_the_first_and_fails()
 		{
 			model.UserInput = "door";
 			Process();
 			model.UserInput = "window";
 
-			Assert.Equal(Result.Succeeded, Process());
+			Assert.Equal(Result.Failed, Process());
 			Assert.Equal("Door", application.PostedCommand.Name);
 		}
 	}

@@ -139,27 +139,26 @@ namespace Brimeto.Ribbon.CommandFinder
 
 		public override Result Process(ExternalCommandData commandData, ref string message, ElementSet elements)
 		{
-			var uIApp = commandData.Application;
-			var doc = uIApp.ActiveUIDocument.Document;
-			UIDocument uidoc = uIApp.ActiveUIDocument;
+			var uiApp = commandData.Application;
+			var doc = uiApp.ActiveUIDocument.Document;
 
 			using (Transaction t = new Transaction(doc, LocalisedTexts.DuplicateSheeetsTransactionName))
 			{
 
 				t.Start();
-				RevitCommandId commandid = null;
+				RevitCommandId commandId = null;
 
 				// With no selection the transaction is still started and committed empty and the
 				// result is Succeeded.
 				if (ChosenCommand != null && !string.IsNullOrWhiteSpace(ChosenCommand.Name))
 				{
 					//do the clever bits
-					commandid = RevitCommandId.LookupPostableCommandId(ChosenCommand.CommandEnum);
+					commandId = RevitCommandId.LookupPostableCommandId(ChosenCommand.CommandEnum);
 					try
 					{
 						// if all goes well this is fine
-						if (uIApp.CanPostCommand(commandid))
-							uIApp.PostCommand(commandid);
+						if (uiApp.CanPostCommand(commandId))
+							uiApp.PostCommand(commandId);
 					}
 					catch (Autodesk.Revit.Exceptions.InvalidOperationException ex)
 					{

@@ -142,7 +142,7 @@ namespace Brimeto.Ribbon.CommandFinder
 			var uiApp = commandData.Application;
 			var doc = uiApp.ActiveUIDocument.Document;
 
-			using (Transaction t = new Transaction(doc, LocalisedTexts.DuplicateSheeetsTransactionName))
+			using (Transaction t = new Transaction(doc, LocalisedTexts.DuplicateSheetsTransactionName))
 			{
 
 				t.Start();
